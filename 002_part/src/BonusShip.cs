@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BonusShip : MonoBehaviour {
+
+	private GameObject ship_sprite;
+	public GameObject[] ships;
+
+	public virtual void Start() {
+		
+		// Same 1 in 150 bonus roll as BlackShip; ship_sprite is private and never assigned here.
+		int b = Random.Range (0, 150);
+		if(b == 100)
+			ship_sprite.tag = "Bonus";	
+		
+	}
+
+	public virtual void Main() {}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ScaleWidth : MonoBehaviour {
+private GameObject hero;
+	// Use this for initialization
+	public virtual void Start () {
+		// Starts nearly flat and widens later.
+		float val = 0.01f;
+		Vector3 t = transform.localScale;
+		t.x = val;
+		transform.localScale = t;
+		
+		
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+		// Widens at 5 per second once within 9.8 units above the hero, taking about 0.2 seconds.
+		if(transform.position.y < hero.transform.position.y + 9.8f) {	
+			float val = transform.localScale.x + Time.deltaTime*5;
+			Vector3 t = transform.localScale;
+			t.x = val;
+				transform.localScale = t;
+			// Clamped to exactly 1 and the component removed so it stops growing.
+			if(transform.localScale.x > 1) {
+				float val2 = 1;
+				Vector3 t2 = transform.localScale;
+				t2.x = val2;
+					transform.localScale = t2;
+					Destroy (this);
+			}
+		}
+
+
+	}
+
+	public virtual void Main() {
+		hero = GameObject.Find("hero");
+	}
+}
