@@ -3,6 +3,8 @@ using UnityEngine.Advertisements;
 
 public partial class NewBehaviourScript : MonoBehaviour
 {
+    public string gameId;
+    public bool testMode;
     public NewBehaviourScript()
     {
         gameId = "YOUR_GAME_ID";

@@ -3,12 +3,12 @@ using UnityEngine;
 [System.Serializable]
 public class BonusShip : MonoBehaviour {
 
-	private GameObject ship_sprite;
+	public GameObject ship_sprite;
 	public GameObject[] ships;
 
 	public virtual void Start() {
 		
-		// Same 1 in 150 bonus roll as BlackShip; ship_sprite is private and never assigned here.
+		// Same 1 in 150 bonus roll as BlackShip; the prefab sets ship_sprite.
 		int b = Random.Range (0, 150);
 		if(b == 100)
 			ship_sprite.tag = "Bonus";	
