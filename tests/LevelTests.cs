@@ -11,7 +11,9 @@ public class LevelTests : Play
 	{
 		PlayLevel();
 		Assert.Equal("LEVEL 1", Text("text"));
-		Assert.Equal(Find("Main Camera").GetComponent<ColorMainGenerate>().bgcolor[0], Find("bg").GetComponent<SpriteRenderer>().color);
+		var colors = Find("Main Camera").GetComponent<ColorMainGenerate>();
+		Assert.Equal(colors.bgcolor[0], Find("bg").GetComponent<SpriteRenderer>().color);
+		Assert.Equal(colors.wallcolor[0], Find("wall").GetComponent<SpriteRenderer>().color);
 		var hero = Find("hero").transform;
 		Assert.Equal(0.775f, hero.position.x, 0.01f);
 		var y = hero.position.y;

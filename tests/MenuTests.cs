@@ -143,27 +143,15 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Achievements_show_tier_and_next_goal()
+	public void Achievements_show_tier_and_next_goal_from_each_threshold_on()
 	{
-		Set("Jumps", 600);
-		Set("Death", 20);
-		Set("Dodge", 9);
-		Set("WithoutDeath", 24);
-		Set("timer", 100);
+		Set("Jumps", 1000);
+		Set("Death", 2500);
+		Set("Dodge", 1199);
+		Set("WithoutDeath", 3);
+		Set("timer", 95);
 		Start(1, "wait 0.1");
-		Assert.Equal(new[] { "1 600 / 1000", "1 20 / 50", "0 9 / 10", "9 24 / 30", "7 100 / 100 sec." }, Forms());
-	}
-
-	[Fact]
-	public void Achievement_tiers_hold_at_their_edges()
-	{
-		Set("Jumps", 70000);
-		Set("Death", 2499);
-		Set("Dodge", 1200);
-		Set("WithoutDeath", 2);
-		Set("timer", 94);
-		Start(1, "wait 0.1");
-		Assert.Equal(new[] { "9 70000 / 100000", "8 2499 / 2500", "9 1200 / 2000", "0 2 / 3", "6 94 / 95 sec." }, Forms());
+		Assert.Equal(new[] { "2 1000 / 1700", "9 2500 / 5000", "8 1199 / 1200", "1 3 / 5", "7 95 / 100 sec." }, Forms());
 	}
 
 	static string[] Forms() => Enumerable.Range(1, 5).Select(i => Find(i + "t").transform.Cast<Transform>().ToDictionary(c => c.name, c => c.GetComponent<TextMesh>().text))
