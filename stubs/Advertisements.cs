@@ -13,7 +13,7 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
-		static bool ready;
+		static bool ready, test;
 
 		/// <summary>How the next video ends; it goes back to Finished once a video has used it.</summary>
 		public static ShowResult nextResult = ShowResult.Finished;
@@ -21,10 +21,11 @@ namespace UnityEngine.Advertisements
 		public static void Initialize(string gameId, bool testMode = false)
 		{
 			ready = true;
+			test = testMode;
 			Console.WriteLine("ads ready" + (testMode ? " in test mode" : ""));
 		}
 
-		public static void Show() => Console.WriteLine(ready ? "ad: interstitial shown" : "ad: none, not initialised");
+		public static void Show() => Console.WriteLine(ready ? "ad: " + (test ? "test " : "") + "interstitial shown" : "ad: none, not initialised");
 
 		public static void Show(string placementId, ShowOptions options)
 		{

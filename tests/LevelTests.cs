@@ -135,10 +135,12 @@ public class LevelTests : Play
 	public void An_enemy_kills_the_hero_and_the_level_restarts()
 	{
 		PlayLevel();
+		Find("ADS").GetComponent<AdsGo>().gameTime = 85;
 		Run("tap 0 0", "wait 1");
 		Place(2, 1.5f, flip: true);
 		Run("wait 0.3");
 		Assert.False(Find("hero"));
+		Assert.Contains("ad: interstitial shown", output.ToString());
 		Assert.True(Find("DeathParticle(Clone)"));
 		Assert.Equal(9.81f, Physics2D.gravity.x);
 		Assert.Equal(1, Pref("Death"));

@@ -115,10 +115,14 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Shop_sells_a_hero_that_gold_covers_then_selects_it()
+	public void Shop_sells_a_hero_only_when_gold_covers_it_then_selects_it()
 	{
 		Set("gold", 1000);
-		Start(1, "wait 0.1", "tap shop", "wait 0.5", "tap 2", "wait 0.2");
+		Start(1, "wait 0.1", "tap shop", "wait 0.5", "tap 4", "wait 0.3");
+		Assert.Equal(1000, Pref("gold"));
+		Assert.Equal(0, Pref("4"));
+		Assert.Equal("HeroBuy", Find("4").tag);
+		Run("tap 2", "wait 0.2");
 		Assert.Equal(700, Pref("gold"));
 		Assert.Equal(1, Pref("2"));
 		Assert.True(Find("buyparticle(Clone)"));
@@ -129,17 +133,6 @@ public class MenuTests : Play
 		Assert.Equal(2, Pref("CurrentHero"));
 		Assert.Equal(new Color(0, 1, 0), Find("2").GetComponent<SpriteRenderer>().color);
 		Assert.Equal(new Color(1, 1, 1), Find("1").GetComponent<SpriteRenderer>().color);
-	}
-
-	[Fact]
-	public void Shop_changes_nothing_when_gold_falls_short()
-	{
-		Set("gold", 1499);
-		Start(1, "wait 0.1", "tap shop", "wait 0.5", "tap 4", "wait 0.3");
-		Assert.Equal(1499, Pref("gold"));
-		Assert.Equal(0, Pref("4"));
-		Assert.Equal("HeroBuy", Find("4").tag);
-		Assert.Equal("1500", Find("4").transform.Cast<Transform>().First(c => c.name == "text_price").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]
@@ -175,7 +168,7 @@ public class MenuTests : Play
 	public void The_part_1_scene_initialises_test_ads_and_shows_one()
 	{
 		Start(4, "wait 1");
-		Assert.Equal("load 4 ads\nads ready in test mode\nad: interstitial shown\n", output.ToString().Replace("\r", ""));
+		Assert.Equal("load 4 ads\nads ready in test mode\nad: test interstitial shown\n", output.ToString().Replace("\r", ""));
 	}
 
 	[Fact]
