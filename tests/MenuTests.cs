@@ -13,7 +13,7 @@ public class MenuTests : Play
 		Assert.True(Find("ADS"));
 		var music = Find("music").GetComponent<AudioSource>();
 		Assert.Equal("track1", music.clip.name);
-		Run("tap play", "wait 2", "wait 93");
+		Run("tap play", "wait 95");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.True(Find("ADS"));
 		Assert.Equal("track2", music.clip.name);
@@ -34,16 +34,8 @@ public class MenuTests : Play
 	[Fact]
 	public void Menu_speaks_Russian_when_the_system_does()
 	{
-		var culture = CultureInfo.CurrentUICulture;
 		CultureInfo.CurrentUICulture = new CultureInfo("ru-RU");
-		try
-		{
-			Start(1, "wait 0.1");
-		}
-		finally
-		{
-			CultureInfo.CurrentUICulture = culture;
-		}
+		Start(1, "wait 0.1");
 		Assert.Equal("1. новичок", Text("t_class_name"));
 		Assert.Equal("Играть", Text("label"));
 	}

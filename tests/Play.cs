@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -15,6 +16,7 @@ public abstract class Play : IDisposable
 	{
 		Console.SetOut(output);
 		Console.SetError(log);
+		CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
 		Engine.Reset(settings);
 		UnityEngine.Random.InitState(1);
 	}
