@@ -24,7 +24,11 @@ namespace UnityEngine
 		/// <summary>A fresh engine: no objects, no scenes, time 0, settings read from prefsFile.</summary>
 		public static void Reset(string prefsFile)
 		{
-			objects.Clear(); destroys.Clear(); born.Clear(); scenes.Clear(); contacts.Clear();
+			objects.Clear();
+			destroys.Clear();
+			born.Clear();
+			scenes.Clear();
+			contacts.Clear();
 			Time.time = Time.unscaled = 0;
 			Time.timeScale = 1;
 			Application.quit = false;
