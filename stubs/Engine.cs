@@ -229,12 +229,9 @@ namespace UnityEngine
 						}
 					}
 					if (contacts.Add(pair))
-					{
-						foreach (var s in body.gameObject.components.OfType<MonoBehaviour>().ToList())
-							Call(s, "OnCollisionEnter2D", new Collision2D { gameObject = other.gameObject });
-						foreach (var s in other.gameObject.components.OfType<MonoBehaviour>().ToList())
-							Call(s, "OnCollisionEnter2D", new Collision2D { gameObject = body.gameObject });
-					}
+						foreach (var (self, hit) in new[] { pair, (other.gameObject, body.gameObject) })
+							foreach (var s in self.components.OfType<MonoBehaviour>().ToList())
+								Call(s, "OnCollisionEnter2D", new Collision2D { gameObject = hit });
 				}
 			}
 		}
