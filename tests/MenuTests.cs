@@ -104,6 +104,8 @@ public class MenuTests : Play
 		Assert.Equal(rate, Pref("rate"));
 		Assert.Equal(gold, Pref("gold"));
 		Assert.Equal(gold > 0, output.ToString().Contains("open https://play.google.com/"));
+		for (int i = 0; i < 4; i++) Run("tap shop", "wait 0.5", "tap back", "wait 0.5");
+		Assert.Equal(900, Position("RateUs").y);
 	}
 
 	[Fact]

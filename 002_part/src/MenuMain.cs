@@ -152,7 +152,9 @@ public class MenuMain : MonoBehaviour
 					GameObject.Find("RateUs").transform.position = rp;
 				}
 				
-				PlayerPrefs.SetInt("rate", PlayerPrefs.GetInt("rate") + 1);
+				// The counter climbs only from 0 on, so the -1 of a declined prompt stays.
+				if (PlayerPrefs.GetInt("rate") >= 0)
+					PlayerPrefs.SetInt("rate", PlayerPrefs.GetInt("rate") + 1);
 				
 			}
 		}

@@ -36,10 +36,10 @@ public class ScaleZButton : MonoBehaviour
 		timer += Time.deltaTime;
 		
 		
-		// Side 0 grows and 1 shrinks; it flips whenever the scale leaves the band.
-		if (s > xs * (1+size)) side = 1 - side;
+		// Side 0 grows and 1 shrinks; above the band it shrinks and below the band it grows.
+		if (s > xs * (1+size)) side = 1;
 		
-		if (s < xs * (1-size)) side = 1 - side;
+		if (s < xs * (1-size)) side = 0;
 		
 		
 		if (side == 0)
