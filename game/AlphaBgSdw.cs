@@ -16,12 +16,9 @@ public class AlphaBgSdw : MonoBehaviour{
 
      public virtual void Update() {
    timer+=Time.deltaTime*side;
-        var flacitimer=timer;
-        Color flaallpha;
-        flaallpha = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color;
-        float yial;
-        flaallpha.a=yial = flacitimer;
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color = flaallpha;
+        Color color = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color;
+        color.a = timer;
+        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color = color;
         // Removing only this component stops the fade and keeps the sprite.
         if (side == -1) {if (timer < 0){Destroy(this);}} else {if (timer > 1){Destroy(this);}}
 	}

@@ -19,23 +19,15 @@ public class AlphaButton : MonoBehaviour{
                // and visible between fades.
                if (timer < -3) {side = 1- side; timer = 0;}
                if (timer >  4) {side = 1- side; timer = 1;}
-        var flacitimer=timer;
-        Color flaallpha;
-        flaallpha = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color;
-        float yial;
-        flaallpha.a=yial = flacitimer;
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color = flaallpha;
-        if (timer < 0){var flanormalsize=0;
-        Color flaswarrrm;
-        flaswarrrm = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color;
-        float yi;
-        flaswarrrm.a=yi = flanormalsize;
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color = flaswarrrm;}if (timer > 1){var flanormalbigsize=1;
-        Color flaswarrrmbig;
-        flaswarrrmbig = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color;
-        float yibig;
-        flaswarrrmbig.a=yibig = flanormalbigsize;
-        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color = flaswarrrmbig;}
+        Color color = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color;
+        color.a = timer;
+        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color = color;
+        if (timer < 0){
+        color.a = 0;
+        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color = color;}
+        if (timer > 1){
+        color.a = 1;
+        ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color = color;}
 	}
 	
 	public virtual void Main() {

@@ -10,12 +10,9 @@ public class CameraWay : MonoBehaviour{
 	
 	public virtual void Update () {
 		// The camera follows the hero 2 units above it on Y and never moves on X or Z.
-		float neyty=hero.transform.position.y+2;
 		Vector3 cpos=Camera.main.transform.position;
-		float yi;
-		cpos.y=yi=neyty;
-		Vector3 flapyi;
-		Camera.main.transform.position=flapyi=cpos;
+		cpos.y=hero.transform.position.y+2;
+		Camera.main.transform.position=cpos;
 	}
 	
 	public virtual void Main() {

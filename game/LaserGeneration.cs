@@ -52,12 +52,9 @@ public class LaserGeneration : MonoBehaviour{
          if (alpha > 0.01f && count2 == 0)
          {
              alpha-=Time.deltaTime*0.22f;
-             var flah5alpha=alpha;
-             Color flah5;
-             flah5 = ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color;
-             float yi5;
-             flah5.a=yi5 = flah5alpha;
-             ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color = flah5;     
+             Color color = ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color;
+             color.a = alpha;
+             ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color = color;
          }
          else
          {
@@ -66,7 +63,7 @@ public class LaserGeneration : MonoBehaviour{
                  {
                     if (timer < 0)
                     {
-                        if (massiv[count]==1){Instantiate(attention, right_side.transform.position, attention.transform.rotation);;     }
+                        if (massiv[count]==1){Instantiate(attention, right_side.transform.position, attention.transform.rotation);     }
                         if (massiv[count]==0){Instantiate(attention, left_side.transform.position,  attention.transform.rotation);   }
                        timer = 0.77f;
                        count++;
@@ -104,20 +101,14 @@ public class LaserGeneration : MonoBehaviour{
                         {
                             alpha = 1;
                               ((Gener)GENERATION.GetComponent(typeof(Gener))).nokiller = false;
-                                var flah3alpha=alpha;
-                                Color flah3;
-                                flah3 = ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color;
-                                float yi3;
-                                flah3.a=yi3 = flah3alpha;
-                                ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color = flah3;                            
+                                Color opaque = ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color;
+                                opaque.a = alpha;
+                                ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color = opaque;
                                 Destroy(gameObject);
                         }
-                            var flah4alpha=alpha;
-                            Color flah4;
-                            flah4 = ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color;
-                            float yi4;
-                            flah4.a=yi4 = flah4alpha;
-                            ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color = flah4;
+                            Color color = ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color;
+                            color.a = alpha;
+                            ((SpriteRenderer)bg.GetComponent(typeof(SpriteRenderer))).color = color;
                      }
                  }
          }
@@ -129,15 +120,12 @@ public class LaserGeneration : MonoBehaviour{
     if (timer3 < 0)
     {
     timer3 = 0.2f;
-        GameObject strail = null;
-        float randdsta;
-        randdsta = default(float);
-        randdsta = UnityEngine.Random.Range (1.9f, 5.2f);
-        strail = Instantiate(SpeedTrail, Camera.main.transform.position + new Vector3(randdsta,10,10), SpeedTrail.transform.rotation) as GameObject;
+        float offset = UnityEngine.Random.Range (1.9f, 5.2f);
+        GameObject strail = Instantiate(SpeedTrail, Camera.main.transform.position + new Vector3(offset,10,10), SpeedTrail.transform.rotation) as GameObject;
         ((MovementDown)strail.GetComponent(typeof(MovementDown))).speed = ((10 - alpha * 10)+20)*-1;
         
-        randdsta = UnityEngine.Random.Range (-1.9f, -5.2f);
-        strail = Instantiate(SpeedTrail, Camera.main.transform.position + new Vector3(randdsta,10,10), SpeedTrail.transform.rotation) as GameObject;
+        offset = UnityEngine.Random.Range (-1.9f, -5.2f);
+        strail = Instantiate(SpeedTrail, Camera.main.transform.position + new Vector3(offset,10,10), SpeedTrail.transform.rotation) as GameObject;
         ((MovementDown)strail.GetComponent(typeof(MovementDown))).speed = ((10 - alpha * 10)+20)*-1;
     }
     
