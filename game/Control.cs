@@ -27,8 +27,7 @@ public class Control : MonoBehaviour{
 		
 	     if (Input.GetMouseButtonDown(0)) {
 
-            int flagTap;
-            flagTap=0;
+            int flagTap=0;
 		    //Если нажатый объект лейбл То\\\\\\
 			Vector2 touchPos = new Vector2(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y);
             RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero, 0);
@@ -123,10 +122,10 @@ public class Control : MonoBehaviour{
           PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") +5);
           ((TextMesh)TextGold.GetComponent(typeof(TextMesh))).text= PlayerPrefs.GetInt("gold")+"";
             Instantiate(GoldEff, coll.transform.position, coll.transform.rotation);
-            var divColl = Instantiate(GoldIco, GoldIco.transform.position, GoldIco.transform.rotation) as GameObject;
-              divColl.transform.parent=GoldIco.transform;
-              divColl.transform.localScale= new Vector3(2,2,2);
-              divColl.AddComponent(typeof(ScaleWidthToMin) );
+            var icon = Instantiate(GoldIco, GoldIco.transform.position, GoldIco.transform.rotation) as GameObject;
+              icon.transform.parent=GoldIco.transform;
+              icon.transform.localScale= new Vector3(2,2,2);
+              icon.AddComponent(typeof(ScaleWidthToMin) );
               Destroy(coll.gameObject);
           }		   	
 	}

@@ -53,10 +53,9 @@ public class Gener : MonoBehaviour{
 
 	public virtual void Generate () 
 	{
-		bool flag=true;
 		int IndexElem=0;
 		int RandDirect=Random.Range(0, 2);
-		int flag2=0;
+		int retry=0;
 		 
 		// Range(-1, 0) always returns -1, which maps to element 20 below.
 		if (level==999){ IndexElem=Random.Range(-1, 0); hero.BroadcastMessage("SetSpeed", 4.6f);    timerLvlmax=3; }
@@ -108,40 +107,40 @@ public class Gener : MonoBehaviour{
 		
 		
 		// Two "NoMore" blocks in a row are refused and the roll is retried by recursion.
-		if ((LastElement.tag=="NoMore" && Elements[IndexElem].tag == "NoMore")) {flag2=1;} 
+		if ((LastElement.tag=="NoMore" && Elements[IndexElem].tag == "NoMore")) {retry=1;} 
 		
 		if (level<0) {IndexElem=0;}
 		
 		// During a laser wave Gener.nokiller is true and only the empty element 0 spawns.
-		if (nokiller==flag){IndexElem=0;}
+		if (nokiller){IndexElem=0;}
 		
 		
 		
 		
-		if (flag2!=1){
+		if (retry!=1){
 		GameObject NewElement = Instantiate(Elements[IndexElem], transform.position, Elements[IndexElem].transform.rotation) as GameObject;
 		// Blocks stack exactly 1 unit above the last one at X = 0; a random flip of X mirrors the
 		// layout.
 		NewElement.transform.position = new Vector3(0, LastElement.transform.position.y+1, 0);
 		if (RandDirect==1) {
-		var NewElementX =NewElement.transform.localScale.x *-1;
-			Vector3 flapNewElement = NewElement.transform.localScale;float yiNewElement;flapNewElement.x=yiNewElement=NewElementX;NewElement.transform.localScale=flapNewElement;}
+			Vector3 scale = NewElement.transform.localScale;
+			scale.x = scale.x *-1;
+			NewElement.transform.localScale=scale;}
 		LastElement=NewElement;} else
 		{Generate();}
 	}
 	
 	public virtual void ProgressPerc () 
 	{
-		int lvl_towne;
-		lvl_towne = 0;
+		int percent = 0;
 		
 		if (types!=3)
 	   {
 		 // Progress percent, for example 10.5 seconds of a 21-second level gives 50%. The negative
 		 // timer after a wave hides it.
-		 lvl_towne=(int)Mathf.Ceil((timerLvl/timerLvlmax)*100);
-		  if (lvl_towne > 100){ lvl_towne=100;}
-		  if (lvl_towne >=0) {((TextMesh)lvl_progress.GetComponent(typeof(TextMesh))).text= lvl_towne +"%";}
+		 percent=(int)Mathf.Ceil((timerLvl/timerLvlmax)*100);
+		  if (percent > 100){ percent=100;}
+		  if (percent >=0) {((TextMesh)lvl_progress.GetComponent(typeof(TextMesh))).text= percent +"%";}
 	   }
 	   else
 	   {
@@ -177,10 +176,10 @@ public class Gener : MonoBehaviour{
 		PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") +GoldOn);
         ((TextMesh)M_TextGold.GetComponent(typeof(TextMesh))).text= PlayerPrefs.GetInt("gold")+"";
       Instantiate(M_GoldEff, hero.transform.position, M_GoldEff.transform.rotation);
-     var divColl = Instantiate(M_GoldIco, hero.transform.position, M_GoldIco.transform.rotation) as GameObject;
-      divColl.transform.parent=M_GoldIco.transform;
-      divColl.transform.localScale= new Vector3(2,2,2);
-      divColl.AddComponent(typeof(ScaleWidthToMin) );
+     var icon = Instantiate(M_GoldIco, hero.transform.position, M_GoldIco.transform.rotation) as GameObject;
+      icon.transform.parent=M_GoldIco.transform;
+      icon.transform.localScale= new Vector3(2,2,2);
+      icon.AddComponent(typeof(ScaleWidthToMin) );
 	}
 	
 	public virtual void Main() {
