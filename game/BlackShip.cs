@@ -23,11 +23,10 @@ public class BlackShip : MonoBehaviour {
 			// Picks one of the first ten entries, so ships needs at least ten elements.
 			int a = Random.Range (0, 10);
 
-			GameObject i = null;
-			i = (GameObject)Instantiate (ships [a], transform.position, transform.rotation);
+			GameObject ship = (GameObject)Instantiate (ships [a], transform.position, transform.rotation);
 
 			// Keeps the replacement facing the same side as this ship.
-			i.transform.localScale = transform.localScale; 
+			ship.transform.localScale = transform.localScale; 
 				
 			Destroy (gameObject);
 		}

@@ -15,10 +15,10 @@ public class MovementAB : MonoBehaviour {
 		
 		// Takes the end point from a child named EndPoint and removes that child; without one,
 		// endMarker stays at the origin.
-		foreach (Transform ss in transform) {
-			if(ss.name == "EndPoint") {
-				endMarker = ss.position;
-				Destroy(ss.gameObject);
+		foreach (Transform child in transform) {
+			if(child.name == "EndPoint") {
+				endMarker = child.position;
+				Destroy(child.gameObject);
 			}
 		}
 		startTime = Time.time;
@@ -39,8 +39,7 @@ public class MovementAB : MonoBehaviour {
 	}
 
 	public virtual void Resets() {
-		Vector3 t = new Vector3();
-		t = startMarker;
+		Vector3 t = startMarker;
 		startMarker = endMarker;
 		endMarker = t;
 		startTime = Time.time;

@@ -17,9 +17,8 @@ public class RedShipSwitch : MonoBehaviour {
 			// Destroy is deferred to frame end, so the flip below still runs this frame.
 			Destroy (this);
 			// Flipping x reverses facing; ShipMove reads this sign for its direction.
-			float val = transform.localScale.x * -1;
 			Vector3 t = transform.localScale;
-			t.x = val;
+			t.x = t.x * -1;
 			transform.localScale = t;
 		}
 	}

@@ -27,17 +27,15 @@ float timer = 0;
 						// Reset before spawning so a pair appears every 0.15 seconds of game time.
 						timer = 0.15f;
 
-						GameObject u = null;
-						u = (GameObject) Instantiate (ship_up, ship_up.transform.position, ship_up.transform.rotation);
-						u.AddComponent (typeof(ShipMove));
+						GameObject up = (GameObject) Instantiate (ship_up, ship_up.transform.position, ship_up.transform.rotation);
+						up.AddComponent (typeof(ShipMove));
 						// Parenting needs menus, which is only set in Main; it stays null if Main
 						// has not run.
-						u.transform.parent = menus.transform;
+						up.transform.parent = menus.transform;
 
-						GameObject i = null;
-						i = (GameObject) Instantiate (ship_down, ship_down.transform.position, ship_down.transform.rotation);
-						i.AddComponent (typeof(ShipMove));
-						i.transform.parent = menus.transform;
+						GameObject down = (GameObject) Instantiate (ship_down, ship_down.transform.position, ship_down.transform.rotation);
+						down.AddComponent (typeof(ShipMove));
+						down.transform.parent = menus.transform;
         }
 	}
 

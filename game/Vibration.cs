@@ -26,9 +26,8 @@ public class Vibration : MonoBehaviour {
 		
 		// After 0.3 seconds the original angle is restored and the shake ends.
 		if (timer > 0.3f) {
-			float val_z = rotStart;
 			Vector3 t = transform.localEulerAngles;
-			t.z = val_z;
+			t.z = rotStart;
 			transform.localEulerAngles = t;
 			Destroy (this);
 		}
