@@ -119,28 +119,28 @@ public class MenuMain : MonoBehaviour
 		
 		
 		// The "menus" object slides along x between panels: -10 shop, 0 main, 10 achievements.
-		GameObject cam = GameObject.Find("menus");
+		GameObject menus = GameObject.Find("menus");
 		if (info == "shop")
 		{
 			// At 75 units per second the 10-unit slide takes about 0.13 seconds.
-			cam.transform.Translate(Vector3.right * Time.deltaTime * -75);
-			if (cam.transform.position.x < -10)
+			menus.transform.Translate(Vector3.right * Time.deltaTime * -75);
+			if (menus.transform.position.x < -10)
 			{
-				Vector3 p = cam.transform.position;
+				Vector3 p = menus.transform.position;
 				p.x = -10;
-				cam.transform.position = p;
+				menus.transform.position = p;
 				// Clearing the choice stops the slide; the clamp avoids overshoot on slow frames.
 				info = "";
 			}
 		}
 		if (info == "back")
 		{
-			cam.transform.Translate(Vector3.right * Time.deltaTime * 75);
-			if (cam.transform.position.x > 0)
+			menus.transform.Translate(Vector3.right * Time.deltaTime * 75);
+			if (menus.transform.position.x > 0)
 			{
-				Vector3 p = cam.transform.position;
+				Vector3 p = menus.transform.position;
 				p.x = 0;
-				cam.transform.position = p;
+				menus.transform.position = p;
 				info = "";
 				
 				// The rate prompt shows only while the return counter is from 2 to 49; the values
@@ -160,12 +160,12 @@ public class MenuMain : MonoBehaviour
 		}
 		if (info == "achive")
 		{
-			cam.transform.Translate(Vector3.right * Time.deltaTime * 75);
-			if (cam.transform.position.x > 10)
+			menus.transform.Translate(Vector3.right * Time.deltaTime * 75);
+			if (menus.transform.position.x > 10)
 			{
-				Vector3 p = cam.transform.position;
+				Vector3 p = menus.transform.position;
 				p.x = 10;
-				cam.transform.position = p;
+				menus.transform.position = p;
 				info = "";
 			}
 		}
@@ -288,17 +288,17 @@ public class MenuMain : MonoBehaviour
 			{
 				if (child.name == "text_price")
 				{
-					var lvlgold = PlayerPrefs.GetInt("gold");
+					var gold = PlayerPrefs.GetInt("gold");
 					// The price is read back from the displayed text, so the label must hold a
 					// plain integer.
-					var lvlhero = int.Parse(child.gameObject.GetComponent<TextMesh>().text);
-					Debug.Log(lvlhero);
+					var price = int.Parse(child.gameObject.GetComponent<TextMesh>().text);
+					Debug.Log(price);
 					
 					// The purchase goes through only when saved gold covers the price; otherwise
 					// nothing changes.
-					if (lvlgold >= lvlhero)
+					if (gold >= price)
 					{
-						PlayerPrefs.SetInt("gold", lvlgold - lvlhero);
+						PlayerPrefs.SetInt("gold", gold - price);
 						
 						// Saving 1 under the hero's name marks it owned for OnButtonHeroSelect.
 						PlayerPrefs.SetInt(infs.name, 1);
