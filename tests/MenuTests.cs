@@ -159,7 +159,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void The_part_1_scene_initialises_test_ads_and_shows_one()
+	public void The_ads_scene_initialises_test_ads_and_shows_one()
 	{
 		Start(4, "wait 1");
 		Assert.Equal("load 4 ads\nads ready in test mode\nad: test interstitial shown\n", output.ToString().Replace("\r", ""));
